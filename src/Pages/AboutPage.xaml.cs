@@ -1,0 +1,15 @@
+ 
+using Xamarin.Forms;
+ 
+namespace haveibeenpwned.Pages
+{
+    public partial class AboutPage : ContentPage
+    {
+        public AboutPage()
+        {
+            // Builds the XAML menu; its commands bind to a BindingContext this constructor never
+            // sets.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using Xamarin.Forms;
+
+namespace haveibeenpwned.Pages
+{
+	public partial class FaqPage : ContentPage
+    {
+		public FaqPage()
+        {
+			// Builds the XAML table; the link cell's command resolves OpenBeenPwnedFaq from
+			// BindingContext.
+			InitializeComponent ();
+        }
+    }
+}
