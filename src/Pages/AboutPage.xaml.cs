@@ -1,4 +1,5 @@
  
+using haveibeenpwned.ViewModels;
 using Xamarin.Forms;
  
 namespace haveibeenpwned.Pages
@@ -7,9 +8,9 @@ namespace haveibeenpwned.Pages
     {
         public AboutPage()
         {
-            // Builds the XAML menu; its commands bind to a BindingContext this constructor never
-            // sets.
+            // Builds the XAML menu; its commands bind to the AboutViewModel.
             InitializeComponent();
+            BindingContext = new AboutViewModel();
         }
     }
 }

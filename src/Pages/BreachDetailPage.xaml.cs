@@ -1,14 +1,16 @@
+using haveibeenpwned.Models;
+using haveibeenpwned.ViewModels;
 using Xamarin.Forms;
 
 namespace haveibeenpwned.Pages
 {
 	public partial class BreachDetailPage : ContentPage
 	{
-		public BreachDetailPage ()
+		public BreachDetailPage (Breach breach)
 		{
-			// Builds the XAML layout; its bindings need a BindingContext, which this page never
-			// sets.
+			// Builds the XAML layout; its bindings resolve against the breach's view model.
 			InitializeComponent ();
+			BindingContext = new BreachDetailViewModel(breach);
 		}
 	}
 }

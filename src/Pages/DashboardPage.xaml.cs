@@ -8,8 +8,9 @@ namespace haveibeenpwned.Pages
     {
         public DashboardPage()
         {
-            // Loads the XAML layout; bindings stay empty until a BindingContext is assigned.
+            // Loads the XAML layout; its bindings resolve against the DashboardViewModel.
             InitializeComponent();
+            BindingContext = new DashboardViewModel();
         }
     }
 }

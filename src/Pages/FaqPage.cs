@@ -1,3 +1,4 @@
+using haveibeenpwned.ViewModels;
 using Xamarin.Forms;
 
 namespace haveibeenpwned.Pages
@@ -9,6 +10,7 @@ namespace haveibeenpwned.Pages
 			// Builds the XAML table; the link cell's command resolves OpenBeenPwnedFaq from
 			// BindingContext.
 			InitializeComponent ();
+			BindingContext = new AboutViewModel();
         }
     }
 }

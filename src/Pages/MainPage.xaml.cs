@@ -12,5 +12,10 @@ namespace haveibeenpwned.Pages
             // Builds the three tabs declared in the XAML, in that order.
             InitializeComponent();
         }
+
+        private void OnAboutClicked(object sender, System.EventArgs e)
+        {
+            Navigation.PushAsync(new AboutPage());
+        }
     }
 }

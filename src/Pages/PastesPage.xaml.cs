@@ -1,3 +1,4 @@
+using haveibeenpwned.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -8,8 +9,9 @@ namespace haveibeenpwned.Pages
     {
         public PastesPage()
         {
-            // Bindings stay unresolved until a BindingContext is assigned; none is set here.
+            // Bindings resolve against the PastesViewModel.
             InitializeComponent();
+            BindingContext = new PastesViewModel();
         }
     }
 }

@@ -1,3 +1,4 @@
+using haveibeenpwned.ViewModels;
 using Xamarin.Forms;
 
 namespace haveibeenpwned.Pages
@@ -8,6 +9,7 @@ namespace haveibeenpwned.Pages
         {
             // Builds the view tree and bindings declared in SearchPage.xaml.
             InitializeComponent();
+            BindingContext = new SearchViewModel();
         }
     }
 }

@@ -1,3 +1,4 @@
+using haveibeenpwned.Models;
 using Xamarin.Forms;
 
 
@@ -5,11 +6,11 @@ namespace haveibeenpwned.Pages
 {
     public partial class ShowDataClassesPage : ContentPage
     {
-        public ShowDataClassesPage()
+        public ShowDataClassesPage(Breach breach)
         {
-            // Loads the XAML ListView, whose DataClasses binding resolves against the
-            // BindingContext.
+            // Loads the XAML ListView, whose DataClasses binding resolves against the breach.
             InitializeComponent();
+            BindingContext = breach;
         }
     }
 }

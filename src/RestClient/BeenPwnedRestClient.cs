@@ -17,7 +17,7 @@ namespace haveibeenpwned.RestClient
 
 		public BeenPwnedRestClient()
 		{
-			BaseUrl = "https://haveibeenpwned.com/api/";
+			BaseUrl = Constants.ApiUrl;
 
 			// Only iOS and Android set a user agent; other platforms keep the client default.
 			Device.OnPlatform(
